@@ -759,12 +759,14 @@ public class Connector
             {
                 using (SQLiteDataReader reader = command.ExecuteReader())
                 {
-                    if (!reader.HasRows)
+                    if (reader.HasRows)
                     {
                         while (reader.Read())
                         {
-                            string val = reader["Type"].ToString()+"\\"+ (reader["Name"].ToString());
-                            Program.checkList.Add((int)reader["Size"], val);
+                            // Each row goes back into the form the server sends, which Check reads.
+                            string type = reader["Type"].ToString();
+                            string val = type == "image" ? "image - " + reader["Time"] + " - " + reader["VideoUrl"] : type == "news" ? "news" : reader["VideoUrl"].ToString();
+                            Program.checkList[(int)reader["Size"]] = val;
 
                         }
                     }

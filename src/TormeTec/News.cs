@@ -30,6 +30,10 @@ namespace TormeTec
         private static bool playShow = true;
         private static bool playShow2 = true;
         private static System.Timers.Timer _timer2;
+        /// <summary>
+        /// Base address of the MGM forecast files; the environment variable MGM_BASE_URL replaces it.
+        /// </summary>
+        private static string WeatherBaseUrl => Environment.GetEnvironmentVariable("MGM_BASE_URL") ?? "https://www.mgm.gov.tr/FTPDATA/analiz/";
 
         public News()
         {
@@ -498,7 +502,7 @@ namespace TormeTec
             {
                 try
                 {
-                    string apiUrl = "https://www.mgm.gov.tr/FTPDATA/analiz/SaatlikTahmin.xml";
+                    string apiUrl = WeatherBaseUrl + "SaatlikTahmin.xml";
                     HttpResponseMessage response = await client.GetAsync(apiUrl);
 
                     if (response.IsSuccessStatusCode)
@@ -596,7 +600,7 @@ namespace TormeTec
             {
                 try
                 {
-                    string apiUrl = "https://www.mgm.gov.tr/FTPDATA/analiz/GunlukTahmin.xml";
+                    string apiUrl = WeatherBaseUrl + "GunlukTahmin.xml";
                     HttpResponseMessage response = await client.GetAsync(apiUrl);
 
                     if (response.IsSuccessStatusCode)

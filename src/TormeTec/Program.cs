@@ -372,7 +372,10 @@ namespace TormeTec
         }
         private static async Task Check()
         {
-            Program.con.DeletePlayList();
+            if (!offline)
+            {
+                Program.con.DeletePlayList();
+            }
 
             for (int i = 0; i < checkList.Count; i++)
             {
@@ -469,7 +472,7 @@ namespace TormeTec
                         }
                     }
                 }
-                else
+                else if (!offline)
                 {
                     PlayList pList = new PlayList();
                     pList.Type = "news";
@@ -673,7 +676,7 @@ namespace TormeTec
 
                                 PlayList pList = new PlayList();
                                 pList.Type = "image";
-                                pList.Size = i;
+                                pList.Size = list2[i];
                                 pList.FilePath = AppDomain.CurrentDomain.BaseDirectory + sourcePath;
                                 string fileName2 = sourcePath.Replace("images\\", "");
                                 pList.Name = fileName2;
@@ -688,7 +691,7 @@ namespace TormeTec
                                 pList.FilePath = AppDomain.CurrentDomain.BaseDirectory + sourcePath;
                                 string fileName2 = sourcePath.Replace("videos\\", "");
                                 pList.Name = fileName2;
-                                pList.Size = i;
+                                pList.Size = list2[i];
                                 pList.VideoUrl = downloadpath;
                                 MyDbContext _dbContext = new MyDbContext();
                                 Connector con = new Connector(_dbContext);
