@@ -277,8 +277,8 @@ public class Connector
 
     /// <summary>
     /// Title is the duplicate key: when a row with this title exists, nothing is written and the
-    /// passed object is left unchanged. Title and Text must be non-null, because Replace is called
-    /// on both before the insert.
+    /// passed object takes that row's Id. Title and Text must be non-null, because Replace is called
+    /// on both.
     /// </summary>
     public void AddNews(Newsdb news)
     {
@@ -289,10 +289,16 @@ public class Connector
             string query = "SELECT * FROM Newsdb WHERE Title = @title";
             using (var command = new SQLiteCommand(query, connection))
             {
-                command.Parameters.AddWithValue("@title", news.Title);
+                // Compared in the form it is stored in.
+                command.Parameters.AddWithValue("@title", news.Title.Replace("\"", "'"));
                 using (SQLiteDataReader reader = command.ExecuteReader())
                 {
-                    if (!reader.HasRows)
+                    if (reader.Read())
+                    {
+                        // Already stored: AddNewsImage links to the stored row's Id.
+                        news.Id = reader["Id"].ToString();
+                    }
+                    else
                     {
                         // Id, Title and Text are rewritten on the caller's object, so AddNewsImage
                         // can afterwards link images through this news.Id.
