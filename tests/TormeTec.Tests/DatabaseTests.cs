@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using Xunit;
 
+[Collection("program")]
 public class DatabaseTests
 {
     [Fact]

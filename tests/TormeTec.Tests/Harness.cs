@@ -14,6 +14,18 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
+/// All test classes share the program's static state and the one stand-in server, stopped at the end.
+/// </summary>
+[CollectionDefinition("program")]
+public class ProgramCollection : ICollectionFixture<ProgramCollection.Server>
+{
+    public class Server : IDisposable
+    {
+        public void Dispose() => Harness.Stop();
+    }
+}
+
+/// <summary>
 /// Runs the program's own code from the test output folder (where tormetec.db and the media
 /// folders live) against the signage server stand-in, started on a copy of stubs/server.
 /// </summary>
@@ -22,6 +34,7 @@ static class Harness
     public static readonly string Base;
     public static string ServerFolder;
     public static int Port;
+    static Process server;
 
     static Harness()
     {
@@ -47,9 +60,15 @@ static class Harness
             File.Copy(file, target);
         }
         Port = FreePort();
-        var server = Process.Start(new ProcessStartInfo("python3", $"{Path.Combine(root, "stubs", "signage_server.py")} {Port} {ServerFolder}") { UseShellExecute = false });
-        AppDomain.CurrentDomain.ProcessExit += (s, e) => server.Kill();
+        server = Process.Start(new ProcessStartInfo("python3", $"{Path.Combine(root, "stubs", "signage_server.py")} {Port} {ServerFolder}") { UseShellExecute = false });
         WaitFor(() => { try { new TcpClient("127.0.0.1", Port).Close(); return true; } catch (SocketException) { return false; } });
+    }
+
+    public static void Stop()
+    {
+        server.Kill();
+        server.WaitForExit();
+        Directory.Delete(ServerFolder, true);
     }
 
     public static int FreePort()

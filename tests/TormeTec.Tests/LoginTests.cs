@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using TormeTec;
 using Xunit;
 
+[Collection("program")]
 public class LoginTests
 {
     static void Fill(LoginScreen screen, string server, string code)

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using TormeTec;
 using Xunit;
 
+[Collection("program")]
 public class NewsTests
 {
     static void FetchNews()

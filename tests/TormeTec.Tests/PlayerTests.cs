@@ -2,6 +2,7 @@ using System.IO;
 using TormeTec;
 using Xunit;
 
+[Collection("program")]
 public class PlayerTests
 {
     static void Stored(int size, string type, string name, int time = 0)

@@ -3,6 +3,7 @@ using System.IO;
 using TormeTec;
 using Xunit;
 
+[Collection("program")]
 public class SyncTests
 {
     static void Present(string folder, string name, string source)
