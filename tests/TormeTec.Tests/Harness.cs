@@ -113,11 +113,6 @@ static class Harness
         Program.code = code;
     }
 
-    public static void Local(string relativePath, string content = "x")
-    {
-        File.WriteAllText(Base + relativePath, content);
-    }
-
     public static object Call(Type type, string method, params object[] args)
     {
         return type.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static).Invoke(null, args);
