@@ -28,14 +28,20 @@ public class PlayerTests
         Stored(1, "image", "second.jpg", 1);
         Program.con.GetPlayListSize();
 
+        // The picture's timer starts inside ChangeForm, before the form's first (slow) Show.
+        var watch = System.Diagnostics.Stopwatch.StartNew();
         Program.ChangeForm("test");
         Assert.Equal("first.jpg", Program.activeImage);
-        var watch = System.Diagnostics.Stopwatch.StartNew();
-        Harness.WaitFor(() => Program.activeImage == "second.jpg");
+        // The wait's own timeout is the only upper bound: far above 2 s, below the 20 s of a scaled interval.
+        Harness.WaitFor(() => Program.activeImage == "second.jpg", 10);
+        double first = watch.Elapsed.TotalSeconds;
 
-        Assert.InRange(watch.Elapsed.TotalSeconds, 1.8, 4);
+        Assert.True(first >= 1.8, "first picture shown for " + first + " s");
         Assert.Equal(1, Program.counter);
+        watch.Restart();
         Harness.WaitFor(() => Program.activeImage == "first.jpg");
+        double second = watch.Elapsed.TotalSeconds;
+        Assert.True(second < first, "second picture (1 s) shown for " + second + " s, first (2 s) for " + first + " s");
         Assert.Equal(0, Program.counter);
         Program.imagePlayer.Close();
     }
