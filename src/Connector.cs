@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
+using System.Globalization;
 using TormeTec;
 
 /// <summary>
@@ -441,8 +442,9 @@ public class Connector
                     command.Parameters.AddWithValue("@t" + (i + 1), conditions[i]);
                     command.Parameters.AddWithValue("@s" + (i + 1), temperatures[i]);
                 }
-                // CreatedDate is what the readers sort on to find the newest weather row.
-                command.Parameters.AddWithValue("@createdDate", currentTime.ToString());
+                // CreatedDate is what the readers sort on to find the newest weather row, so it is
+                // written in a form whose text order is time order.
+                command.Parameters.AddWithValue("@createdDate", currentTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
                 command.ExecuteNonQuery();
             }
             connection.Close();
@@ -480,7 +482,7 @@ public class Connector
                 command.Parameters.AddWithValue("@d3", d3);
                 command.Parameters.AddWithValue("@d3Date", d3Date);
                 command.Parameters.AddWithValue("@d3max", d3max);
-                command.Parameters.AddWithValue("@createdDate", currentTime.ToString());
+                command.Parameters.AddWithValue("@createdDate", currentTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
                 command.ExecuteNonQuery();
             }
             connection.Close();

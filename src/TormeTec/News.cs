@@ -68,6 +68,7 @@ namespace TormeTec
                     g.InterpolationMode = InterpolationMode.HighQualityBicubic;
                     g.DrawImage(image, 0, 0, targetWidth, targetHeight);
                 }
+                image.Dispose();
                 Program.news.BackgroundImage = resizedImage;
             }
 
@@ -120,9 +121,11 @@ namespace TormeTec
             if (Program.downloadNewsImageList.Count == 0)
             {
                 news = con.GetNews();
-                Program.activeNews = news.Title;
-                // bu haberin resimlerini getirir. o da aşağıda kayarak gösterilecek.
-                newsImageList = con.GetNewsImage(news);
+                // With no news at this position, news stays null and the item is passed below.
+                Program.activeNews = news?.Title ?? Program.activeNews;
+                // bu haberin resimlerini getirir. o da aşağıda kayarak gösterilecek. An item without
+                // pictures gets an empty list and shows its text alone.
+                newsImageList = (news != null ? con.GetNewsImage(news) : null) ?? new Dictionary<int, string>();
 
                 DateTime date = DateTime.Now;
                 int hour = date.Hour;
@@ -317,17 +320,25 @@ namespace TormeTec
                     Program.news.newsText.Text = news.Text.ToString();
 
                     // slider imageyi hmainden alıyor.
-                    Image sliderImage = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + @newsImageList[newsImageCounter]);
-                    int targetWidth = image.Width;
-                    int targetHeight = image.Height;
-                    Bitmap resizedImage = new Bitmap(targetWidth, targetHeight);
-                    using (Graphics g = Graphics.FromImage(resizedImage))
+                    if (newsImageList.Count > 0)
                     {
-                        g.InterpolationMode = InterpolationMode.HighQualityBicubic;
-                        g.DrawImage(sliderImage, 0, 0, targetWidth, targetHeight);
-                    }
+                        Image sliderImage = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + @newsImageList[newsImageCounter]);
+                        int targetWidth = image.Width;
+                        int targetHeight = image.Height;
+                        Bitmap resizedImage = new Bitmap(targetWidth, targetHeight);
+                        using (Graphics g = Graphics.FromImage(resizedImage))
+                        {
+                            g.InterpolationMode = InterpolationMode.HighQualityBicubic;
+                            g.DrawImage(sliderImage, 0, 0, targetWidth, targetHeight);
+                        }
+                        sliderImage.Dispose();
 
-                    image.Image = resizedImage;
+                        image.Image = resizedImage;
+                    }
+                    else
+                    {
+                        image.Image = null;
+                    }
                     // On the first shown item the form is only placed behind other windows while
                     // the playlist moves on. The slideshow starts from the next pass.
                     if (playShow2 == true)
@@ -407,7 +418,9 @@ namespace TormeTec
 
                 PlayList playList = con.GetListElement();
 
-                if (playList.Type == "news")
+                // While pictures still download, a following news entry goes through ChangeForm,
+                // which passes it on and stops after one lap of entries that cannot be shown.
+                if (playList.Type == "news" && Program.downloadNewsImageList.Count == 0)
                 {
                     Console.WriteLine(" news bitti news başlatılıyor.");
                     Program.news.OpenNews();
@@ -427,13 +440,15 @@ namespace TormeTec
         {
             Console.WriteLine("5snlik news image değiştirici çalıştı.");
             _timer2 = new System.Timers.Timer(5000);
+            // Each tick runs on the news form's (window) thread.
+            _timer2.SynchronizingObject = Program.news;
             _timer2.Elapsed += SliderImage;
             _timer2.Start();
         }
 
         /// <summary>
         /// Runs on each 5-second tick. The timer is stopped first so no tick fires while a picture
-        /// loads. After a picture is shown the thread sleeps 5 s and then restarts the 5 s timer,
+        /// loads. After a picture is shown it waits 5 s and then restarts the 5 s timer,
         /// so each picture after the first stays about 10 s. With 3 pictures the counter goes 1, 2,
         /// then 3 reaches Count and the item ends.
         /// </summary>
@@ -483,9 +498,11 @@ namespace TormeTec
                     g.InterpolationMode = InterpolationMode.HighQualityBicubic;
                     g.DrawImage(image, 0, 0, targetWidth, targetHeight);
                 }
+                image.Dispose();
 
                 Program.news.image.Image = resizedImage;
-                System.Threading.Thread.Sleep(5000);
+                // Waits without holding the window thread, which shows the picture meanwhile.
+                await Task.Delay(5000);
                 _timer2.Start();
             }
             

@@ -71,6 +71,10 @@ namespace TormeTec
         public static bool restartplay = false;
         public static bool loginProject = false;
         public static bool continueNews = false;
+        /// <summary>
+        /// How many skipped entries ChangeForm is nested in, so it stops after one lap of them.
+        /// </summary>
+        private static int restarts = 0;
 
         public static string activeVideo = "";
         public static string activeNews = "";
@@ -83,8 +87,8 @@ namespace TormeTec
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            // The timer's Elapsed handler runs on a thread-pool thread and reaches the forms from
-            // there. This switch stops WinForms from throwing on those cross-thread calls.
+            // The timers hand their ticks to the window thread, which alone reaches the forms. This
+            // switch only keeps WinForms from throwing on a cross-thread call.
             Control.CheckForIllegalCrossThreadCalls = false;
 
             string dbPath = "tormetec.db";
@@ -263,7 +267,8 @@ namespace TormeTec
             }
 
             // The current entry could not be shown, so the counter moves to the next one, wrapping
-            // to 0 at playListSize, and ChangeForm runs again.
+            // to 0 at playListSize, and ChangeForm runs again. After a whole lap of entries that
+            // could not be shown, the counter is back at the first and the next poll starts again.
             if (restartplay)
             {
                 restartplay = false;
@@ -272,7 +277,16 @@ namespace TormeTec
                 {
                     Program.counter = 0;
                 }
-                Program.ChangeForm("restart");
+                if (restarts + 1 < Program.playListSize)
+                {
+                    restarts++;
+                    Program.ChangeForm("restart");
+                    restarts--;
+                }
+                else
+                {
+                    firstOpen = true;
+                }
             }
         }
 
@@ -311,9 +325,11 @@ namespace TormeTec
             Thread.Sleep(2000);
             Console.WriteLine("3dk'lık çalıştı.");
 
-            // 180000 ms is 3 minutes between playlist requests.
+            // 180000 ms is 3 minutes between playlist requests. Each tick is handed to this (the
+            // window's) thread, where the poll shows the forms.
             _timer = new Timer(180000);
-            _timer.Elapsed += RequestList;
+            SynchronizationContext window = SynchronizationContext.Current;
+            _timer.Elapsed += (sender, args) => window.Post(state => RequestList(sender, args), null);
             _timer.Start();
         }
         private static async void RequestList(Object sender, ElapsedEventArgs e)
@@ -524,7 +540,7 @@ namespace TormeTec
         {
             Console.WriteLine("Video Deleter Start");
             string klasorYolu = AppDomain.CurrentDomain.BaseDirectory + "videos";
-            string[] dosyaListesi = Directory.GetFiles(klasorYolu);
+            string[] dosyaListesi = Directory.Exists(klasorYolu) ? Directory.GetFiles(klasorYolu) : new string[0];
 
             List<int> list2 = new List<int>(checkList.Keys);
 
@@ -563,7 +579,7 @@ namespace TormeTec
 
             Console.WriteLine("Image Deleter Start");
             string klasorYolu2 = AppDomain.CurrentDomain.BaseDirectory + "images";
-            string[] dosyaListesi2 = Directory.GetFiles(klasorYolu2);
+            string[] dosyaListesi2 = Directory.Exists(klasorYolu2) ? Directory.GetFiles(klasorYolu2) : new string[0];
 
             foreach (string dosya in dosyaListesi2)
             {
@@ -699,7 +715,7 @@ namespace TormeTec
                             }
 
 
-                            playList[i] = downloadList[list2[i]];
+                            playList[list2[i]] = downloadList[list2[i]];
                             // The first successful download starts playback if the video player
                             // has no URL yet. continueNews makes ChangeForm skip news entries
                             // while no news is stored.
@@ -793,8 +809,9 @@ namespace TormeTec
                             }
 
                             // Removes the trailing " - " separator, e.g. "u1 - u2 - " becomes "u1
-                            // - u2". CheckNews splits on the same separator.
-                            imageJson = imageJson.Substring(0, imageJson.Length - 3);
+                            // - u2"; an item without pictures keeps "". CheckNews splits on the same
+                            // separator.
+                            imageJson = imageJson.Substring(0, Math.Max(0, imageJson.Length - 3));
                             // Keyed by title, so two items with the same title share one entry and
                             // the last one wins.
                             checkNewsImageList2[news.Title] = imageJson;
@@ -829,7 +846,7 @@ namespace TormeTec
 
                 string title = checkNewsList[j];
                 string links = checkNewsImageList2[title].ToString();
-                string[] arrlinks = links.Split(new string[] { " - " }, StringSplitOptions.None);
+                string[] arrlinks = links.Split(new string[] { " - " }, StringSplitOptions.RemoveEmptyEntries);
 
                 for (int i = 0; i < arrlinks.Length; i++)
                 {
