@@ -61,6 +61,18 @@ namespace AxWMPLib
             }
         }
 
+        /// <summary>
+        /// A closed player reports nothing more.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                endTimer.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         private void RestartTimer()
         {
             endTimer.Stop();

@@ -105,6 +105,8 @@ static class Harness
         Program.newsRequest = $"http://127.0.0.1:{Port}/news.json";
         SetField("firstOpen", firstOpen);
         SetField("_timer", new System.Timers.Timer(180000));
+        // The news screen's first turn after a start only prepares it.
+        foreach (string name in new[] { "playShow", "playShow2" }) typeof(News).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
     }
 
     public static void Device(string code, params string[] entries)
@@ -129,6 +131,11 @@ static class Harness
     public static void SetField(string name, object value)
     {
         typeof(Program).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, value);
+    }
+
+    public static object Field(string name)
+    {
+        return typeof(Program).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
     }
 
     public static List<string> Rows(string query)

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Threading;
 using TormeTec;
 using Xunit;
 
@@ -29,6 +31,23 @@ public class SyncTests
     }
 
     [Fact]
+    public void ThePollEveryThreeMinutesRunsOnTheWindowThread()
+    {
+        Harness.Reset();
+        Harness.Device("timer", "image - 5 - /uploads/a.jpg");
+        Present("images", "a.jpg", "a.jpg");
+        Harness.Call(typeof(Program), "RequestListThread");
+        var timer = (System.Timers.Timer)Harness.Field("_timer");
+
+        // One tick at once instead of after 3 minutes; it waits while the window thread is busy.
+        timer.AutoReset = false;
+        timer.Interval = 100;
+        Thread.Sleep(1500);
+        Assert.Empty(Harness.Rows("SELECT Id FROM PlayList"));
+        Harness.WaitFor(() => Harness.Rows("SELECT Id FROM PlayList").Count == 1);
+    }
+
+    [Fact]
     public void AMissingFileIsDownloadedAndRegisteredAtItsPositionAndAPathOutsideTheFoldersIsRefused()
     {
         Harness.Reset();
@@ -42,6 +61,7 @@ public class SyncTests
 
         Assert.Equal(File.ReadAllBytes(Harness.ServerFolder + "/uploads/clip.mp4"), File.ReadAllBytes(Harness.Base + "videos/clip.mp4"));
         Assert.Equal(new[] { "0|a.jpg", "1|b.jpg", "4|clip.mp4" }, Harness.Rows("SELECT Size, Name FROM PlayList ORDER BY Size"));
+        Assert.Equal(new[] { 0, 1, 4 }, Program.playList.Keys.OrderBy(k => k));
         var order = new List<string>();
         for (Program.counter = 0; Program.counter < 3; Program.counter++) order.Add(Program.con.GetListElement().Name);
         Assert.Equal(new[] { "a.jpg", "b.jpg", "clip.mp4" }, order);
