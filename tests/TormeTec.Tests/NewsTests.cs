@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -47,6 +48,11 @@ public class NewsTests
         Program.imagePlayer = new ImagePlayer();
     }
 
+    /// <summary>
+    /// Each stored item: its position, title and number of pictures.
+    /// </summary>
+    static List<string> Items() => Harness.Rows("SELECT n.Size, n.Title, COUNT(i.Id) FROM Newsdb n LEFT JOIN NewsImagedb i ON i.NewId = n.Id GROUP BY n.Id ORDER BY n.Size");
+
     static string Shown(string control) => Program.news.Controls.Find(control, true)[0].Text;
 
     static Image Picture() => ((PictureBox)Program.news.Controls.Find("image", true)[0]).Image;
@@ -60,8 +66,7 @@ public class NewsTests
         // A later poll finds the same items already stored.
         FetchNews();
 
-        Assert.Equal(new[] { "0|Belediyeden 'yeni' park|4", "1|Hafta sonu konser|2" },
-            Harness.Rows("SELECT n.Size, n.Title, COUNT(i.Id) FROM Newsdb n LEFT JOIN NewsImagedb i ON i.NewId = n.Id GROUP BY n.Id ORDER BY n.Size"));
+        Assert.Equal(new[] { "0|Belediyeden 'yeni' park|4", "1|Hafta sonu konser|2" }, Items());
         Assert.Equal(6, Harness.Rows("SELECT Id FROM NewsImagedb").Count);
         Assert.Equal(new[] { "n1.jpg", "n2.jpg", "n3.jpg", "n4.jpg", "n6.jpg", "n7.jpg" }, Directory.GetFiles(Harness.Base + "news").Select(Path.GetFileName).OrderBy(n => n));
         Assert.Equal(File.ReadAllBytes(Harness.ServerFolder + "/newsimages/n7.jpg"), File.ReadAllBytes(Harness.Base + "news/n7.jpg"));
@@ -94,12 +99,7 @@ public class NewsTests
         Harness.Reset();
         FetchNews();
         FetchWeather();
-        File.Copy(Harness.ServerFolder + "/uploads/a.jpg", Harness.Base + "images/a.jpg", true);
-        Program.con.AddList(new PlayList { Type = "news", Size = 0 });
-        Program.con.AddList(new PlayList { Type = "image", Size = 1, Name = "a.jpg", Time = 30, FilePath = Harness.Base + "images\\a.jpg", VideoUrl = "/uploads/a.jpg" });
-        Program.con.GetPlayListSize();
-        Program.news = new News();
-        Program.imagePlayer = new ImagePlayer();
+        NewsThenPicture();
 
         Program.ChangeForm("test");
         Harness.WaitFor(() => Program.activeImage == "a.jpg");
@@ -122,8 +122,7 @@ public class NewsTests
 
         FetchNews();
 
-        Assert.Equal(new[] { "0|Resimsiz duyuru|0", "1|Tek resim|1" },
-            Harness.Rows("SELECT n.Size, n.Title, COUNT(i.Id) FROM Newsdb n LEFT JOIN NewsImagedb i ON i.NewId = n.Id GROUP BY n.Id ORDER BY n.Size"));
+        Assert.Equal(new[] { "0|Resimsiz duyuru|0", "1|Tek resim|1" }, Items());
         Assert.Equal(new[] { "n5.jpg" }, Directory.GetFiles(Harness.Base + "news").Select(Path.GetFileName));
         FetchWeather();
         NewsThenPicture();
