@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using TormeTec;
 using Xunit;
@@ -42,7 +41,7 @@ public class LoginTests
         Assert.Equal(new[] { "127.0.0.1:" + Harness.Port + "|login" }, Harness.Rows("SELECT serverName, code FROM LastConnectInfo"));
         Assert.Equal("login", Program.code);
         Assert.Equal(new[] { "0|image|a.jpg" }, Harness.Rows("SELECT Size, Type, Name FROM PlayList"));
-        ((System.Timers.Timer)typeof(Program).GetField("_timer", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Stop();
+        ((System.Timers.Timer)Harness.Field("_timer")).Stop();
     }
 
     [Fact]
