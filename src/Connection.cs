@@ -42,7 +42,7 @@ public class Connection
             // Eşleşme tablosunun oluşturma veya kontrol etme
             string eslesmeTableCreateCommand = "CREATE TABLE IF NOT EXISTS LastConnectInfo (Id TEXT PRIMARY KEY,serverName TEXT,code TEXT)";
             // Format Data Info
-            string configTableCreateCommand = "CREATE TABLE IF NOT EXISTS PlayList (Id TEXT PRIMARY KEY,Name TEXT,Size Int, Type TEXT, FilePath TEXT, VideoUrl TEXT, Time Int, field TEXT)";
+            string playListTableCreateCommand = "CREATE TABLE IF NOT EXISTS PlayList (Id TEXT PRIMARY KEY,Name TEXT,Size Int, Type TEXT, FilePath TEXT, VideoUrl TEXT, Time Int, field TEXT)";
             //Format News Info
             string newsInfoTableCreateCommand = "CREATE TABLE IF NOT EXISTS Newsdb(Id TEXT PRIMARY KEY, Size Int, Title TEXT, Text TEXT)";
 
@@ -61,9 +61,9 @@ public class Connection
                 eslesmeTableCreateCmd.ExecuteNonQuery();
             }
 
-            using (SQLiteCommand configTableCreateCmd = new SQLiteCommand(configTableCreateCommand, conn))
+            using (SQLiteCommand playListTableCreateCmd = new SQLiteCommand(playListTableCreateCommand, conn))
             {
-                configTableCreateCmd.ExecuteNonQuery();
+                playListTableCreateCmd.ExecuteNonQuery();
             }
 
             using (SQLiteCommand newsInfoTableCreateCmd = new SQLiteCommand(newsInfoTableCreateCommand, conn))
