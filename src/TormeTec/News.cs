@@ -149,7 +149,7 @@ namespace TormeTec
                 string dayName_3 = "";
 
                 DayOfWeek dayOfWeek = date.DayOfWeek;
-                int isMonthNumber = date.Month;
+                int monthNumber = date.Month;
                 string monthName = date.Month.ToString();
 
                 // dayName is the full Turkish weekday. dayName_1 to dayName_3 are short names for
@@ -205,7 +205,7 @@ namespace TormeTec
 
                 // Month is always 1 to 12, so the default case, which would leave the number as
                 // text, is never taken.
-                switch (isMonthNumber)
+                switch (monthNumber)
                 {
                     case 1:
                         monthName = "OCAK";
@@ -250,7 +250,7 @@ namespace TormeTec
 
                 string wresult = con.GetWeather( date);
                 Console.WriteLine(wresult + " news sonuc");
-                NewsWeather3Daydb OneDayList = con.GetWeather3Day(date);
+                NewsWeather3Daydb weather3Day = con.GetWeather3Day(date);
                 // hava durumu derece ve simge okuyor. info paneli
 
                 if (wresult != null)
@@ -273,22 +273,22 @@ namespace TormeTec
                 }
 
                 // 3. gün ve panel günü işleri yapıyor.
-                if (OneDayList != null)
+                if (weather3Day != null)
                 {
                     // d1max to d3max are the maximum temperatures and d1 to d3 the icon names for
                     // the next three days.
-                    Program.news.Day_1.Text = OneDayList.d1max.ToString();
-                    Program.news.Day_2.Text = OneDayList.d2max.ToString();
-                    Program.news.Day_3.Text = OneDayList.d3max.ToString();
+                    Program.news.Day_1.Text = weather3Day.d1max.ToString();
+                    Program.news.Day_2.Text = weather3Day.d2max.ToString();
+                    Program.news.Day_3.Text = weather3Day.d3max.ToString();
 
                     Program.news.Day_1_Text.Text = dayName_1;
                     Program.news.Day_2_Text.Text = dayName_2;
                     Program.news.Day_3_Text.Text = dayName_3;
 
                     // svg hava tahmini 3 gün için resim getiriyor.
-                    string day1 = OneDayList.d1.ToString();
-                    string day2 = OneDayList.d2.ToString();
-                    string day3 = OneDayList.d3.ToString();
+                    string day1 = weather3Day.d1.ToString();
+                    string day2 = weather3Day.d2.ToString();
+                    string day3 = weather3Day.d3.ToString();
                     // One size serves all three icons because pictureBox3, 4 and 5 are all 100 x
                     // 76 in the designer.
                     int targetWidth = pictureBox3.Width;
@@ -361,7 +361,7 @@ namespace TormeTec
                         Program.news.Show();
                         Program.news.BringToFront();
                         // slider imagenin sonuna gelip gelmediğini kotrol ediyor. imagenin kaydırmasını sağlıyor
-                        SliderImageTımer();
+                        SliderImageTimer();
                     }
 
                 }
@@ -436,7 +436,7 @@ namespace TormeTec
         /// Each call makes a new 5000 ms timer and stores it in _timer2, which SliderImage stops
         /// and restarts.
         /// </summary>
-        private static async Task SliderImageTımer()
+        private static async Task SliderImageTimer()
         {
             Console.WriteLine("5snlik news image değiştirici çalıştı.");
             _timer2 = new System.Timers.Timer(5000);
