@@ -37,7 +37,7 @@ namespace TormeTec
         /// <summary>
         /// News title mapped to up to four image URLs joined with " - ".
         /// </summary>
-        public static Dictionary<string, string> checkNewsImageList2 = new Dictionary<string, string>();
+        public static Dictionary<string, string> checkNewsImageList = new Dictionary<string, string>();
         public static Dictionary<int, string> downloadNewsImageList = new Dictionary<int, string>();
         private static Dictionary<int, string> downloadList = new Dictionary<int, string>();
         private static Timer _timer;
@@ -794,7 +794,7 @@ namespace TormeTec
                                 size = image.Count;
                             }
 
-                            string imageJson = "";
+                            string imageLinks = "";
                             for (int j = 0; j < size; j++)
                             {
                                 NewsImagedb newsImage = new NewsImagedb();
@@ -804,17 +804,17 @@ namespace TormeTec
                                 string name = arr[arr.Length - 1];
                                 newsImage.FilePath = "news/" + name;
                                 newsService.AddNewsImage(news, newsImage);
-                                imageJson = imageJson + image[j].ToString() + " - ";
+                                imageLinks = imageLinks + image[j].ToString() + " - ";
                                 
                             }
 
                             // Removes the trailing " - " separator, e.g. "u1 - u2 - " becomes "u1
                             // - u2"; an item without pictures keeps "". CheckNews splits on the same
                             // separator.
-                            imageJson = imageJson.Substring(0, Math.Max(0, imageJson.Length - 3));
+                            imageLinks = imageLinks.Substring(0, Math.Max(0, imageLinks.Length - 3));
                             // Keyed by title, so two items with the same title share one entry and
                             // the last one wins.
-                            checkNewsImageList2[news.Title] = imageJson;
+                            checkNewsImageList[news.Title] = imageLinks;
                             Console.WriteLine(news.Title + " haberi için " + size + " adet görsel listeye eklendi.");
                             
                         }
@@ -845,7 +845,7 @@ namespace TormeTec
                 }
 
                 string title = checkNewsList[j];
-                string links = checkNewsImageList2[title].ToString();
+                string links = checkNewsImageList[title].ToString();
                 string[] arrlinks = links.Split(new string[] { " - " }, StringSplitOptions.RemoveEmptyEntries);
 
                 for (int i = 0; i < arrlinks.Length; i++)

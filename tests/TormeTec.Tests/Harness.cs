@@ -94,7 +94,7 @@ static class Harness
             Directory.CreateDirectory(Base + folder);
         }
         foreach (var list in new[] { Program.checkList, Program.playList, Program.checkNewsList, Program.downloadNewsImageList }) list.Clear();
-        Program.checkNewsImageList2.Clear();
+        Program.checkNewsImageList.Clear();
         ((Dictionary<int, string>)typeof(Program).GetField("downloadList", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
         Program.counter = 0;
         Program.playListSize = 0;
