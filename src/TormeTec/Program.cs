@@ -395,13 +395,13 @@ namespace TormeTec
 
             for (int i = 0; i < checkList.Count; i++)
             {
-                List<int> list2 = new List<int>(checkList.Keys);
-                if (checkList[list2[i]].ToString().StartsWith("image"))
+                List<int> keys = new List<int>(checkList.Keys);
+                if (checkList[keys[i]].ToString().StartsWith("image"))
                 {
                     // Image entries have the form "image - <seconds> - <path>". For example,
                     // "image - 10 - /uploads/b.jpg" gives time "10" and path "/uploads/b.jpg", and
                     // Int32.Parse later turns the time into PlayList.Time.
-                    string[] imageSplit = checkList[list2[i]].ToString().Split(new string[] { " - " }, StringSplitOptions.None);
+                    string[] imageSplit = checkList[keys[i]].ToString().Split(new string[] { " - " }, StringSplitOptions.None);
                     string time = imageSplit[1];
                     string imagePath = imageSplit[2];
 
@@ -428,7 +428,7 @@ namespace TormeTec
                             PlayList pList = new PlayList();
                             pList.Type = "image";
                             // Size holds the entry's position in the server list.
-                            pList.Size = list2[i];
+                            pList.Size = keys[i];
                             pList.FilePath = AppDomain.CurrentDomain.BaseDirectory + filePath;
                             string fileName = filePath.Replace("images\\", "");
                             pList.Name = fileName;
@@ -442,17 +442,17 @@ namespace TormeTec
                     {
                         if (!offline)
                         {
-                            downloadList.Add(list2[i], checkList[list2[i]].ToString());
+                            downloadList.Add(keys[i], checkList[keys[i]].ToString());
                         }
 
                     }
                 }
-                else if (checkList[list2[i]] != "news")
+                else if (checkList[keys[i]] != "news")
                 {
 
                     // Any entry that is neither an image entry nor the literal "news" is taken as
                     // a video path, e.g. "/uploads/a.mp4" becomes "videos\a.mp4".
-                    string filePath = checkList[list2[i]].Replace("/uploads/", "videos\\");
+                    string filePath = checkList[keys[i]].Replace("/uploads/", "videos\\");
 
                     if (!Directory.Exists("videos"))
                     {
@@ -472,8 +472,8 @@ namespace TormeTec
                             pList.FilePath = AppDomain.CurrentDomain.BaseDirectory + filePath;
                             string fileName = filePath.Replace("videos\\", "");
                             pList.Name = fileName;
-                            pList.Size = list2[i];
-                            pList.VideoUrl = checkList[list2[i]].ToString();
+                            pList.Size = keys[i];
+                            pList.VideoUrl = checkList[keys[i]].ToString();
                             MyDbContext _dbContext = new MyDbContext();
                             Connector con = new Connector(_dbContext);
                             con.AddList(pList);
@@ -484,7 +484,7 @@ namespace TormeTec
                     {
                         if (!offline)
                         {
-                            downloadList.Add(list2[i], checkList[list2[i]].ToString());
+                            downloadList.Add(keys[i], checkList[keys[i]].ToString());
                         }
                     }
                 }
@@ -492,7 +492,7 @@ namespace TormeTec
                 {
                     PlayList pList = new PlayList();
                     pList.Type = "news";
-                    pList.Size = list2[i];
+                    pList.Size = keys[i];
                     Program.con.AddList(pList);
                 }
             }
@@ -542,27 +542,27 @@ namespace TormeTec
             string klasorYolu = AppDomain.CurrentDomain.BaseDirectory + "videos";
             string[] dosyaListesi = Directory.Exists(klasorYolu) ? Directory.GetFiles(klasorYolu) : new string[0];
 
-            List<int> list2 = new List<int>(checkList.Keys);
+            List<int> keys = new List<int>(checkList.Keys);
 
             foreach (string dosya in dosyaListesi)
             {
                 Console.WriteLine("Video File Name: " + Path.GetFileName(dosya));
-                bool newf = true;
+                bool unlisted = true;
                 for (int i = 0; i < checkList.Count; i++)
                 {
-                    string name = checkList[list2[i]].ToString();
+                    string name = checkList[keys[i]].ToString();
                     // Video entries are compared as bare file names: "/uploads/a.mp4" matches the
                     // local file "a.mp4".
                     name = name.Replace("/uploads/", "");
                     if (Path.GetFileName(dosya) == name)
                     {
-                        newf = false;
+                        unlisted = false;
                     }
                 }
                 // A file missing from the current list is deleted only when GetSource returns true
                 // for its name and it is not the file now playing. This keeps the player's open
                 // file in place.
-                if (newf)
+                if (unlisted)
                 {
                     if (Program.con.GetSource(Path.GetFileName(dosya)))
                     {
@@ -584,17 +584,17 @@ namespace TormeTec
             foreach (string dosya in dosyaListesi2)
             {
                 Console.WriteLine("Image File Name: " + Path.GetFileName(dosya));
-                bool newf = true;
+                bool unlisted = true;
                 for (int i = 0; i < checkList.Count; i++)
                 {
-                    string name = checkList[list2[i]].ToString();
+                    string name = checkList[keys[i]].ToString();
                     name = name.Replace("/uploads/", "");
                     if (Path.GetFileName(dosya) == name)
                     {
-                        newf = false;
+                        unlisted = false;
                     }
                 }
-                if (newf)
+                if (unlisted)
                 {
                     if (Program.con.GetSource(Path.GetFileName(dosya)))
                     {
@@ -616,12 +616,12 @@ namespace TormeTec
 
             for (int i = 0; i < downloadList.Count; i++)
             {
-                List<int> list2 = new List<int>(downloadList.Keys);
+                List<int> keys = new List<int>(downloadList.Keys);
 
                 // Splitting on '/' puts the file name at index 2 for both entry kinds:
                 // "/uploads/a.mp4" gives ["", "uploads", "a.mp4"], and "image - 10 -
                 // /uploads/b.jpg" gives ["image - 10 - ", "uploads", "b.jpg"].
-                string[] fileName = downloadList[list2[i]].Split('/');
+                string[] fileName = downloadList[keys[i]].Split('/');
 
                 using (HttpClient client = new HttpClient())
                 {
@@ -629,14 +629,14 @@ namespace TormeTec
                     {
 
                         string downloadpath = "";
-                        if (downloadList[list2[i]].StartsWith("image"))
+                        if (downloadList[keys[i]].StartsWith("image"))
                         {
-                            string[] imageSplit = downloadList[list2[i]].Split(new string[] { " - " }, StringSplitOptions.None);
+                            string[] imageSplit = downloadList[keys[i]].Split(new string[] { " - " }, StringSplitOptions.None);
                             downloadpath = imageSplit[2];
                         }
                         else
                         {
-                            downloadpath =  downloadList[list2[i]];
+                            downloadpath =  downloadList[keys[i]];
                             downloadpath = downloadpath.Replace("videos", "uploads");
                         }
 
@@ -644,7 +644,7 @@ namespace TormeTec
 
 
 
-                        if (downloadList[list2[i]].StartsWith("image"))
+                        if (downloadList[keys[i]].StartsWith("image"))
                         {
                             if (!Directory.Exists("images"))
                             {
@@ -665,7 +665,7 @@ namespace TormeTec
                             sourcePath = "videos\\" + fileName[2];
                         }
 
-                        string targetFolder = AppDomain.CurrentDomain.BaseDirectory + (downloadList[list2[i]].StartsWith("image") ? "images" : "videos");
+                        string targetFolder = AppDomain.CurrentDomain.BaseDirectory + (downloadList[keys[i]].StartsWith("image") ? "images" : "videos");
                         // The path is checked after it is built from the server-supplied name and
                         // before any file is created. An entry that resolves outside images or
                         // videos is skipped without writing.
@@ -686,13 +686,13 @@ namespace TormeTec
                             }
 
                             Console.WriteLine(fileName[2] + " Dosya başarıyla indirildi.");
-                            if (downloadList[list2[i]].StartsWith("image"))
+                            if (downloadList[keys[i]].StartsWith("image"))
                             {
-                                string[] imageSplit = downloadList[list2[i]].Split(new string[] { " - " }, StringSplitOptions.None);
+                                string[] imageSplit = downloadList[keys[i]].Split(new string[] { " - " }, StringSplitOptions.None);
 
                                 PlayList pList = new PlayList();
                                 pList.Type = "image";
-                                pList.Size = list2[i];
+                                pList.Size = keys[i];
                                 pList.FilePath = AppDomain.CurrentDomain.BaseDirectory + sourcePath;
                                 string fileName2 = sourcePath.Replace("images\\", "");
                                 pList.Name = fileName2;
@@ -707,7 +707,7 @@ namespace TormeTec
                                 pList.FilePath = AppDomain.CurrentDomain.BaseDirectory + sourcePath;
                                 string fileName2 = sourcePath.Replace("videos\\", "");
                                 pList.Name = fileName2;
-                                pList.Size = list2[i];
+                                pList.Size = keys[i];
                                 pList.VideoUrl = downloadpath;
                                 MyDbContext _dbContext = new MyDbContext();
                                 Connector con = new Connector(_dbContext);
@@ -715,7 +715,7 @@ namespace TormeTec
                             }
 
 
-                            playList[list2[i]] = downloadList[list2[i]];
+                            playList[keys[i]] = downloadList[keys[i]];
                             // The first successful download starts playback if the video player
                             // has no URL yet. continueNews makes ChangeForm skip news entries
                             // while no news is stored.
@@ -885,15 +885,15 @@ namespace TormeTec
                 foreach (string dosya in dosyaListesi)
                 {
                     Console.WriteLine("News Image File Name: " + Path.GetFileName(dosya));
-                    bool newf = true;
+                    bool unlisted = true;
                     for (int i = 0; i < newsImageList.Count; i++)
                     {
                         if (Path.GetFileName(dosya) == newsImageList[i])
                         {
-                            newf = false;
+                            unlisted = false;
                         }
                     }
-                    if (newf)
+                    if (unlisted)
                     {
                         Dictionary<int, String> newsImageList2 = con.GetNewImages(activeNews);
                         bool delete = true;
