@@ -286,9 +286,9 @@ namespace TormeTec
                     Program.news.Day_3_Text.Text = dayName_3;
 
                     // svg hava tahmini 3 gün için resim getiriyor.
-                    string day1 = weather3Day.d1.ToString();
-                    string day2 = weather3Day.d2.ToString();
-                    string day3 = weather3Day.d3.ToString();
+                    string day1 = weather3Day.d1;
+                    string day2 = weather3Day.d2;
+                    string day3 = weather3Day.d3;
                     // One size serves all three icons because pictureBox3, 4 and 5 are all 100 x
                     // 76 in the designer.
                     int targetWidth = pictureBox3.Width;
@@ -314,15 +314,15 @@ namespace TormeTec
                 {
                     // resimlere haberin içeriğini koyuyor.
                     Program.news.Time.Text = $"{sh}.{sm}";
-                    Program.news.Date.Text = $"{dayNumber.ToString()} {monthName}";
+                    Program.news.Date.Text = $"{dayNumber} {monthName}";
                     Program.news.Day_Name.Text = dayName;
-                    Program.news.newsTitle.Text = news.Title.ToString();
-                    Program.news.newsText.Text = news.Text.ToString();
+                    Program.news.newsTitle.Text = news.Title;
+                    Program.news.newsText.Text = news.Text;
 
                     // slider imageyi hmainden alıyor.
                     if (newsImageList.Count > 0)
                     {
-                        Image sliderImage = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + @newsImageList[newsImageCounter]);
+                        Image sliderImage = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + newsImageList[newsImageCounter]);
                         int targetWidth = image.Width;
                         int targetHeight = image.Height;
                         Bitmap resizedImage = new Bitmap(targetWidth, targetHeight);
@@ -489,7 +489,7 @@ namespace TormeTec
             }
             else
             {
-                Image image = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + @newsImageList[newsImageCounter]);
+                Image image = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + newsImageList[newsImageCounter]);
                 int targetWidth = Program.news.image.Width;
                 int targetHeight = Program.news.image.Height;
                 Bitmap resizedImage = new Bitmap(targetWidth, targetHeight);

@@ -396,12 +396,12 @@ namespace TormeTec
             for (int i = 0; i < checkList.Count; i++)
             {
                 List<int> keys = new List<int>(checkList.Keys);
-                if (checkList[keys[i]].ToString().StartsWith("image"))
+                if (checkList[keys[i]].StartsWith("image"))
                 {
                     // Image entries have the form "image - <seconds> - <path>". For example,
                     // "image - 10 - /uploads/b.jpg" gives time "10" and path "/uploads/b.jpg", and
                     // Int32.Parse later turns the time into PlayList.Time.
-                    string[] imageSplit = checkList[keys[i]].ToString().Split(new string[] { " - " }, StringSplitOptions.None);
+                    string[] imageSplit = checkList[keys[i]].Split(new string[] { " - " }, StringSplitOptions.None);
                     string time = imageSplit[1];
                     string imagePath = imageSplit[2];
 
@@ -442,7 +442,7 @@ namespace TormeTec
                     {
                         if (!offline)
                         {
-                            downloadList.Add(keys[i], checkList[keys[i]].ToString());
+                            downloadList.Add(keys[i], checkList[keys[i]]);
                         }
 
                     }
@@ -473,7 +473,7 @@ namespace TormeTec
                             string fileName = filePath.Replace("videos\\", "");
                             pList.Name = fileName;
                             pList.Size = keys[i];
-                            pList.VideoUrl = checkList[keys[i]].ToString();
+                            pList.VideoUrl = checkList[keys[i]];
                             MyDbContext _dbContext = new MyDbContext();
                             Connector con = new Connector(_dbContext);
                             con.AddList(pList);
@@ -484,7 +484,7 @@ namespace TormeTec
                     {
                         if (!offline)
                         {
-                            downloadList.Add(keys[i], checkList[keys[i]].ToString());
+                            downloadList.Add(keys[i], checkList[keys[i]]);
                         }
                     }
                 }
@@ -550,7 +550,7 @@ namespace TormeTec
                 bool unlisted = true;
                 for (int i = 0; i < checkList.Count; i++)
                 {
-                    string name = checkList[keys[i]].ToString();
+                    string name = checkList[keys[i]];
                     // Video entries are compared as bare file names: "/uploads/a.mp4" matches the
                     // local file "a.mp4".
                     name = name.Replace("/uploads/", "");
@@ -587,7 +587,7 @@ namespace TormeTec
                 bool unlisted = true;
                 for (int i = 0; i < checkList.Count; i++)
                 {
-                    string name = checkList[keys[i]].ToString();
+                    string name = checkList[keys[i]];
                     name = name.Replace("/uploads/", "");
                     if (Path.GetFileName(dosya) == name)
                     {
@@ -845,7 +845,7 @@ namespace TormeTec
                 }
 
                 string title = checkNewsList[j];
-                string links = checkNewsImageList[title].ToString();
+                string links = checkNewsImageList[title];
                 string[] arrlinks = links.Split(new string[] { " - " }, StringSplitOptions.RemoveEmptyEntries);
 
                 for (int i = 0; i < arrlinks.Length; i++)
