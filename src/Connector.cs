@@ -39,10 +39,6 @@ public class Connector
                 {
                     if (reader.HasRows)
                     {
-                        while (reader.Read())
-                        {
-                            string filePath = reader["Name"].ToString();
-                        }
                         connection.Close();
                         return false;
 

@@ -533,7 +533,6 @@ namespace TormeTec
                         // JSON verisini işleme
                         JObject json = JObject.Parse(jsonData);
                         // Json verisini filtreleme
-                        JObject myCity = new JObject();
 
 
                         int count = 0;
@@ -631,7 +630,6 @@ namespace TormeTec
                         // JSON verisini işleme
                         JObject json = JObject.Parse(jsonData);
                         // Json verisini filtreleme
-                        JObject myCity = new JObject();
 
 
                         int count = 0;

@@ -42,12 +42,6 @@ namespace TormeTec
         private static Dictionary<int, string> downloadList = new Dictionary<int, string>();
         private static Timer _timer;
         private static Timer _timer2;
-        /// <summary>
-        /// Never assigned, so the direct RequestList calls pass nulls. RequestList does not read
-        /// its arguments.
-        /// </summary>
-        private static ElapsedEventArgs e;
-        private static object s;
 
         public static string serverUrl = "http://localhost:505";
         private static bool firstOpen = true;
@@ -137,7 +131,7 @@ namespace TormeTec
             loginscreen.Hide();
             RequestListThread();
             // Fetches the list at once instead of waiting for the first timer tick.
-            RequestList(s, e);
+            RequestList(null, null);
             AppVideo();
             AppNews();
             AppImagePlayer();
@@ -227,7 +221,6 @@ namespace TormeTec
                         if (continueNews)
                         {
                             continueNews = false;
-                            int i = 1;
                             while (true)
                             {
 
@@ -242,7 +235,6 @@ namespace TormeTec
                                     Program.ChangeForm("restart");
                                     break;
                                 }
-                                i++;
                             }
                         }
                         else
@@ -293,7 +285,7 @@ namespace TormeTec
         public static void OpenProject()
         {
             RequestListThread();
-            RequestList(s, e);
+            RequestList(null, null);
 
             Application.Run(loadPage);
         }
@@ -474,8 +466,6 @@ namespace TormeTec
                             pList.Name = fileName;
                             pList.Size = keys[i];
                             pList.VideoUrl = checkList[keys[i]];
-                            MyDbContext _dbContext = new MyDbContext();
-                            Connector con = new Connector(_dbContext);
                             con.AddList(pList);
                         }
 
@@ -709,8 +699,6 @@ namespace TormeTec
                                 pList.Name = fileName2;
                                 pList.Size = keys[i];
                                 pList.VideoUrl = downloadpath;
-                                MyDbContext _dbContext = new MyDbContext();
-                                Connector con = new Connector(_dbContext);
                                 con.AddList(pList);
                             }
 
@@ -780,9 +768,7 @@ namespace TormeTec
                             news.Size = i;
                             JArray image = JArray.Parse(data["GalleryImages"].ToString());
                             
-                            MyDbContext _dbContext = new MyDbContext();
-                            Connector newsService = new Connector(_dbContext);
-                            newsService.AddNews(news);
+                            con.AddNews(news);
                             checkNewsList.Add(i, news.Title);
 
 
@@ -803,7 +789,7 @@ namespace TormeTec
                                 string[] arr = path.Split('/');
                                 string name = arr[arr.Length - 1];
                                 newsImage.FilePath = "news/" + name;
-                                newsService.AddNewsImage(news, newsImage);
+                                con.AddNewsImage(news, newsImage);
                                 imageLinks = imageLinks + image[j].ToString() + " - ";
                                 
                             }
