@@ -148,14 +148,14 @@ namespace TormeTec
         /// </summary>
         public static void ChangeForm(string activeForm)
         {
-            PlayList get = Program.con.GetListElement();
-            if (get != null)
+            PlayList entry = Program.con.GetListElement();
+            if (entry != null)
             {
-                if (get.Type == "image")
+                if (entry.Type == "image")
                 {
                     Console.WriteLine(activeForm + " bitti image başlatılıyor.");
-                    activeImage = get.Name;
-                    imagePlayer.OpenImage(get.FilePath, get.Time);
+                    activeImage = entry.Name;
+                    imagePlayer.OpenImage(entry.FilePath, entry.Time);
                     try
                     {
                         imagePlayer.Show();
@@ -166,12 +166,12 @@ namespace TormeTec
                         Application.Run(new ImagePlayer());
                     }
                 }
-                else if (get.Type == "video")
+                else if (entry.Type == "video")
                 {
 
                     Console.WriteLine(activeForm + " bitti video başlatılıyor.");
-                    activeVideo = get.Name;
-                    videoPlayer.OpenVideos(get.FilePath);
+                    activeVideo = entry.Name;
+                    videoPlayer.OpenVideos(entry.FilePath);
                     try
                     {
                         videoPlayer.Show();
@@ -183,7 +183,7 @@ namespace TormeTec
                     }
 
                 }
-                else if (get.Type == "news")
+                else if (entry.Type == "news")
                 {
                     Program.con.GetNewsSize();
                     if (newsSize != 0)
@@ -504,8 +504,8 @@ namespace TormeTec
             }
             else
             {
-                bool list = Program.con.PlayListNews();
-                if (list)
+                bool hasNews = Program.con.PlayListNews();
+                if (hasNews)
                 {
                     NewsRequest();
                 }
@@ -611,7 +611,7 @@ namespace TormeTec
                 // Splitting on '/' puts the file name at index 2 for both entry kinds:
                 // "/uploads/a.mp4" gives ["", "uploads", "a.mp4"], and "image - 10 -
                 // /uploads/b.jpg" gives ["image - 10 - ", "uploads", "b.jpg"].
-                string[] fileName = downloadList[keys[i]].Split('/');
+                string[] segments = downloadList[keys[i]].Split('/');
 
                 using (HttpClient client = new HttpClient())
                 {
@@ -643,7 +643,7 @@ namespace TormeTec
                             }
                             // The downloaded file is saved under its last URL segment, in the same
                             // place Check looks for it.
-                            sourcePath = "images\\" + fileName[2];
+                            sourcePath = "images\\" + segments[2];
                         }
                         else
                         {
@@ -652,7 +652,7 @@ namespace TormeTec
                                 Directory.CreateDirectory("videos");
                                 System.Console.WriteLine("videos adında klasör oluşturuldu.");
                             }
-                            sourcePath = "videos\\" + fileName[2];
+                            sourcePath = "videos\\" + segments[2];
                         }
 
                         string targetFolder = AppDomain.CurrentDomain.BaseDirectory + (downloadList[keys[i]].StartsWith("image") ? "images" : "videos");
@@ -675,7 +675,7 @@ namespace TormeTec
                                 }
                             }
 
-                            Console.WriteLine(fileName[2] + " Dosya başarıyla indirildi.");
+                            Console.WriteLine(segments[2] + " Dosya başarıyla indirildi.");
                             if (downloadList[keys[i]].StartsWith("image"))
                             {
                                 string[] imageSplit = downloadList[keys[i]].Split(new string[] { " - " }, StringSplitOptions.None);
@@ -881,13 +881,13 @@ namespace TormeTec
                     }
                     if (unlisted)
                     {
-                        Dictionary<int, String> newsImageList2 = con.GetNewImages(activeNews);
+                        Dictionary<int, String> activeNewsImages = con.GetNewImages(activeNews);
                         bool delete = true;
-                        if (newsImageList2 != null)
+                        if (activeNewsImages != null)
                         {
-                            for (int i = 0; i < newsImageList2.Count; i++)
+                            for (int i = 0; i < activeNewsImages.Count; i++)
                             {
-                                if (dosya == newsImageList2[i])
+                                if (dosya == activeNewsImages[i])
                                 {
                                     delete = false;
                                 }
